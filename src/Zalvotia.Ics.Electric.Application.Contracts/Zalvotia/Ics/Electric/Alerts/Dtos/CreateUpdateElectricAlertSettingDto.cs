@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.Electric.Alerts.Dtos;
+
+public class CreateUpdateElectricAlertSettingDto
+{
+}

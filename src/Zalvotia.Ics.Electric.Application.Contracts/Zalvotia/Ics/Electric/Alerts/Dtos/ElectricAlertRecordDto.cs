@@ -1,0 +1,18 @@
+using Volo.Abp.Application.Dtos;
+using Zalvotia.Ics.Electric.Enums;
+
+namespace Zalvotia.Ics.Electric.Alerts.Dtos;
+
+public class ElectricAlertRecordDto : EntityDto<Guid>
+{
+    public Guid ClientId { get; set; }
+    public string ClientName { get; set; }
+    public ElectricAlertType AlertType { get; set; }
+    public int AlertLevel { get; set; }
+    public DateTime BeginTime { get; set; }
+    public bool IsClosed { get; set; }
+    public Guid? CloserId { get; set; }
+    public string CloserName { get; set; }
+    public DateTime? CloseTime { get; set; }
+    public string CloseContent { get; set; }
+}

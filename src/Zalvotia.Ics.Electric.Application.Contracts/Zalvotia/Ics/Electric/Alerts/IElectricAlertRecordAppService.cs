@@ -1,0 +1,7 @@
+using Volo.Abp.Application.Services;
+
+namespace Zalvotia.Ics.Electric.Alerts;
+
+public interface IElectricAlertRecordAppService : IApplicationService
+{
+}

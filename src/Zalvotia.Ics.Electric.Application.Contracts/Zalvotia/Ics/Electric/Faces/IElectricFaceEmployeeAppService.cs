@@ -1,0 +1,7 @@
+using Volo.Abp.Application.Services;
+
+namespace Zalvotia.Ics.Electric.Faces;
+
+public interface IElectricFaceEmployeeAppService : IApplicationService
+{
+}

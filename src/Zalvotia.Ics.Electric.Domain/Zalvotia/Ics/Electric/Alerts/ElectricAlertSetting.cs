@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Zalvotia.Ics.Electric.Alerts;
+
+public class ElectricAlertSetting : Entity<Guid>
+{
+}

@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Zalvotia.Ics.Electric.Electrics;
+
+public class ElectricCurrentData : Entity<string>
+{
+    public string DeviceNo { get; set; }
+}

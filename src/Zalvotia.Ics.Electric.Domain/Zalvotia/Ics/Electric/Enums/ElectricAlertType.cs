@@ -1,0 +1,10 @@
+namespace Zalvotia.Ics.Electric.Enums;
+
+public enum ElectricAlertType
+{
+    Leakage = 1,
+    Overcurrent = 2,
+    Overvoltage = 3,
+    Undervoltage = 4,
+    Overtemperature = 5
+}

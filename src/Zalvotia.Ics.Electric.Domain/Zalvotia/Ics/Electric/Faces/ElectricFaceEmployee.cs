@@ -1,0 +1,9 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Zalvotia.Ics.Electric.Faces;
+
+public class ElectricFaceEmployee : Entity<Guid>, ISoftDelete
+{
+    public Guid EmployeeId { get; set; }
+    public bool IsDeleted { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.Electric.Localization;
+
+public class ElectricResource
+{
+}

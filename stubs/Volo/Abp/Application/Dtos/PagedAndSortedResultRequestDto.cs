@@ -1,0 +1,9 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.Application.Dtos;
+
+public class PagedAndSortedResultRequestDto
+{
+    public int SkipCount { get; set; }
+    public int MaxResultCount { get; set; } = 10;
+    public string Sorting { get; set; }
+}

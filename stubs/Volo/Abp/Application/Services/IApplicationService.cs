@@ -1,0 +1,6 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.Application.Services;
+
+public interface IApplicationService
+{
+}

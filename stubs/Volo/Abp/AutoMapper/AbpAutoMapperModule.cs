@@ -1,0 +1,30 @@
+// Stand-in for ABP (Volo.Abp).
+using AutoMapper;
+using AutoMapper.Internal;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Options;
+using Volo.Abp.Modularity;
+
+namespace Volo.Abp.AutoMapper;
+
+public class AbpAutoMapperModule : AbpModule
+{
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        context.Services.AddSingleton<IMapper>(serviceProvider =>
+        {
+            var options = serviceProvider.GetRequiredService<IOptions<AbpAutoMapperOptions>>().Value;
+            var configuration = new MapperConfiguration(expression => options.Configurators.ForEach(configure => configure(expression)));
+            foreach (var profile in options.ValidatingProfiles)
+            {
+                configuration.Internal().AssertConfigurationIsValid(profile.FullName);
+            }
+            return configuration.CreateMapper(serviceProvider.GetService);
+        });
+    }
+
+    public override void OnApplicationInitialization(IServiceProvider serviceProvider)
+    {
+        serviceProvider.GetRequiredService<IMapper>();
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.Data;
+
+public interface IDataFilter
+{
+    IDisposable Disable<TFilter>() where TFilter : class;
+    bool IsEnabled<TFilter>() where TFilter : class;
+}

@@ -1,0 +1,10 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.Domain.Entities;
+
+public class EntityNotFoundException : Exception
+{
+    public EntityNotFoundException(Type entityType, object id)
+        : base($"There is no {entityType.Name} with id {id}.")
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.Domain.Entities.Events.Distributed;
+
+public class AbpDistributedEntityEventOptions
+{
+    public AutoEntityDistributedEventSelectorList AutoEventSelectors { get; } = new();
+    public EtoMappingDictionary EtoMappings { get; } = new();
+}

@@ -1,0 +1,7 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.Domain.Entities.Events.Distributed;
+
+public class AutoEntityDistributedEventSelectorList : List<Type>
+{
+    public void Add<TEntity>() => Add(typeof(TEntity));
+}

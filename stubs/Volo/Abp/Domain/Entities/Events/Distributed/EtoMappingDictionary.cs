@@ -1,0 +1,7 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.Domain.Entities.Events.Distributed;
+
+public class EtoMappingDictionary : Dictionary<Type, Type>
+{
+    public void Add<TEntity, TEntityEto>() => this[typeof(TEntity)] = typeof(TEntityEto);
+}

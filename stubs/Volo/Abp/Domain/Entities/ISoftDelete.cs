@@ -1,0 +1,7 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.Domain.Entities;
+
+public interface ISoftDelete
+{
+    bool IsDeleted { get; set; }
+}

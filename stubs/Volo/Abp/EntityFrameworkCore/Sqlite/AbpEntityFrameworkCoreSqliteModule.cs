@@ -1,0 +1,16 @@
+// Stand-in for ABP (Volo.Abp).
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Volo.Abp.Modularity;
+
+namespace Volo.Abp.EntityFrameworkCore.Sqlite;
+
+public class AbpEntityFrameworkCoreSqliteModule : AbpModule
+{
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        context.Services.AddDbContext<AbpDbContext>((serviceProvider, options)
+            => options.UseSqlite(serviceProvider.GetRequiredService<IConfiguration>().GetConnectionString("Default")));
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.Modularity;
+
+[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+public class DependsOnAttribute : Attribute
+{
+    public Type[] DependedTypes { get; }
+
+    public DependsOnAttribute(params Type[] dependedTypes)
+    {
+        DependedTypes = dependedTypes;
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for ABP (Volo.Abp).
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Volo.Abp.Modularity;
+
+public class ServiceConfigurationContext
+{
+    public IServiceCollection Services { get; }
+
+    public ServiceConfigurationContext(IServiceCollection services)
+    {
+        Services = services;
+    }
+}

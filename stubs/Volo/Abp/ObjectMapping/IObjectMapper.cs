@@ -1,0 +1,8 @@
+// Stand-in for ABP (Volo.Abp).
+namespace Volo.Abp.ObjectMapping;
+
+public interface IObjectMapper
+{
+    TDestination Map<TSource, TDestination>(TSource source);
+    TDestination Map<TSource, TDestination>(TSource source, TDestination destination);
+}

@@ -1,0 +1,10 @@
+// Stand-in for the maker's Face module.
+using Volo.Abp.Application.Dtos;
+
+namespace Zalvotia.Ics.Face.Clients;
+
+public interface IFaceClientAppService
+{
+    Task<PagedResultDto<FaceClientDto>> GetAllListAsync(PagedAndSortedResultRequestDto input);
+    Task BindAsync(Guid? faceId, string moduleCode, Guid clientId);
+}

@@ -1,0 +1,11 @@
+// Stand-in for the maker's Face module.
+using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
+
+namespace Zalvotia.Ics.Face.Records;
+
+public class FaceRecordRepository : EfCoreRepository<FaceRecord, Guid>, IFaceRecordRepository
+{
+    public FaceRecordRepository(IServiceProvider serviceProvider) : base(serviceProvider)
+    {
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the maker's Face Xzteco module.
+using Volo.Abp.DependencyInjection;
+using Zalvotia.Ics.Face.Xzteco.Devs.Dtos;
+
+namespace Zalvotia.Ics.Face.Xzteco.Devs;
+
+// The terminals are not driven: each request is kept in memory, in order, to be read back.
+public class XztecoDevCustAppService : IXztecoDevCustAppService, ISingletonDependency
+{
+    public List<CreateXztecoDevCustDto> Requests { get; } = new();
+
+    public Task CreateAsync(CreateXztecoDevCustDto input)
+    {
+        lock (Requests)
+        {
+            Requests.Add(input);
+        }
+        return Task.CompletedTask;
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the maker's OrganizationUnit module.
+using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
+
+namespace Zalvotia.Ics.OrganizationUnit.Employees;
+
+public class EmployeeRepository : EfCoreRepository<Employee, Guid>, IEmployeeRepository
+{
+    public EmployeeRepository(IServiceProvider serviceProvider) : base(serviceProvider)
+    {
+    }
+}

@@ -1,0 +1,43 @@
+using Microsoft.Data.Sqlite;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Options;
+using Volo.Abp.Users;
+
+namespace Zalvotia.Ics.Electric;
+
+public abstract class ElectricTestBase : IDisposable
+{
+    private readonly string _databaseFile = Path.Combine(Path.GetTempPath(), $"electric-{Guid.NewGuid()}.db");
+
+    protected IServiceProvider ServiceProvider { get; }
+
+    protected ElectricTestBase()
+    {
+        var services = new ServiceCollection();
+        services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
+            .AddJsonFile("appsettings.json")
+            .AddInMemoryCollection(new Dictionary<string, string> { ["ConnectionStrings:Default"] = $"Data Source={_databaseFile}" })
+            .Build());
+        services.AddApplication<ElectricHostModule>();
+        AfterAddApplication(services);
+        ServiceProvider = services.BuildServiceProvider();
+        ServiceProvider.InitializeApplication();
+    }
+
+    protected virtual void AfterAddApplication(IServiceCollection services)
+    {
+    }
+
+    protected T Resolve<T>() => ServiceProvider.CreateScope().ServiceProvider.GetRequiredService<T>();
+
+    protected void Revoke(string permission)
+        => ServiceProvider.GetRequiredService<IOptions<CurrentUserOptions>>().Value.GrantedPermissions.Remove(permission);
+
+    public void Dispose()
+    {
+        ((IDisposable)ServiceProvider).Dispose();
+        SqliteConnection.ClearAllPools();
+        File.Delete(_databaseFile);
+    }
+}
