@@ -57,12 +57,13 @@ public static class AbpApplicationServiceCollectionExtensions
     {
         foreach (var type in assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition))
         {
-            ServiceLifetime lifetime;
-            if (typeof(ISingletonDependency).IsAssignableFrom(type)) lifetime = ServiceLifetime.Singleton;
-            else if (typeof(IScopedDependency).IsAssignableFrom(type)) lifetime = ServiceLifetime.Scoped;
-            else if (typeof(ITransientDependency).IsAssignableFrom(type)) lifetime = ServiceLifetime.Transient;
-            else continue;
-
+            var lifetime = type.IsAssignableTo(typeof(ISingletonDependency)) ? ServiceLifetime.Singleton
+                : type.IsAssignableTo(typeof(IScopedDependency)) ? ServiceLifetime.Scoped
+                : type.IsAssignableTo(typeof(ITransientDependency)) ? ServiceLifetime.Transient : (ServiceLifetime?)null;
+            if (lifetime == null)
+            {
+                continue;
+            }
             services.Add(new ServiceDescriptor(type, serviceProvider =>
             {
                 var instance = ActivatorUtilities.CreateInstance(serviceProvider, type);
@@ -71,10 +72,10 @@ public static class AbpApplicationServiceCollectionExtensions
                     applicationService.LazyServiceProvider = serviceProvider;
                 }
                 return instance;
-            }, lifetime));
+            }, lifetime.Value));
             foreach (var serviceType in type.GetInterfaces().Where(i => type.Name.EndsWith(i.Name.Split('`')[0].Substring(1))))
             {
-                services.Add(new ServiceDescriptor(serviceType, serviceProvider => serviceProvider.GetRequiredService(type), lifetime));
+                services.Add(new ServiceDescriptor(serviceType, serviceProvider => serviceProvider.GetRequiredService(type), lifetime.Value));
             }
         }
     }

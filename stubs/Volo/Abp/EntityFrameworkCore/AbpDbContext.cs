@@ -1,5 +1,7 @@
 // Stand-in for ABP (Volo.Abp).
+using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Query;
 using Volo.Abp.Data;
 using Volo.Abp.Domain.Entities;
 using Volo.Abp.Modularity;
@@ -13,10 +15,6 @@ public class AbpDbContext : DbContext
     private readonly IDataFilter _dataFilter;
     private readonly ICurrentTenant _currentTenant;
 
-    protected bool IsSoftDeleteFilterEnabled => _dataFilter.IsEnabled<ISoftDelete>();
-    protected bool IsMultiTenantFilterEnabled => _dataFilter.IsEnabled<IMultiTenant>();
-    protected Guid? CurrentTenantId => _currentTenant.Id;
-
     public AbpDbContext(DbContextOptions<AbpDbContext> options, IReadOnlyList<AbpModule> modules, IDataFilter dataFilter, ICurrentTenant currentTenant)
         : base(options)
     {
@@ -27,25 +25,24 @@ public class AbpDbContext : DbContext
 
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
-        var entityTypes = _modules.Select(m => m.GetType().Assembly).Append(GetType().Assembly).Distinct().SelectMany(a => a.GetTypes())
-            .Where(t => !t.IsAbstract && t.BaseType is { IsGenericType: true } b && b.GetGenericTypeDefinition() == typeof(Entity<>));
-        foreach (var entityType in entityTypes)
+        foreach (var type in _modules.Select(m => m.GetType().Assembly).Distinct().SelectMany(a => a.GetTypes())
+            .Where(t => !t.IsAbstract && t.BaseType is { IsGenericType: true } b && b.GetGenericTypeDefinition() == typeof(Entity<>)))
         {
-            typeof(AbpDbContext).GetMethod(nameof(ConfigureFilters), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!
-                .MakeGenericMethod(entityType).Invoke(this, [modelBuilder]);
+            var entity = modelBuilder.Entity(type);
+            if (typeof(ISoftDelete).IsAssignableFrom(type))
+            {
+                entity.HasQueryFilter(nameof(ISoftDelete), Filter(type, e => !_dataFilter.IsEnabled<ISoftDelete>() || !EF.Property<bool>(e, nameof(ISoftDelete.IsDeleted))));
+            }
+            if (typeof(IMultiTenant).IsAssignableFrom(type))
+            {
+                entity.HasQueryFilter(nameof(IMultiTenant), Filter(type, e => !_dataFilter.IsEnabled<IMultiTenant>() || EF.Property<Guid?>(e, nameof(IMultiTenant.TenantId)) == _currentTenant.Id));
+            }
         }
     }
 
-    private void ConfigureFilters<TEntity>(ModelBuilder modelBuilder) where TEntity : class
+    private static LambdaExpression Filter(Type type, Expression<Func<object, bool>> filter)
     {
-        var entity = modelBuilder.Entity<TEntity>();
-        if (typeof(ISoftDelete).IsAssignableFrom(typeof(TEntity)))
-        {
-            entity.HasQueryFilter(nameof(ISoftDelete), e => !IsSoftDeleteFilterEnabled || !EF.Property<bool>(e, nameof(ISoftDelete.IsDeleted)));
-        }
-        if (typeof(IMultiTenant).IsAssignableFrom(typeof(TEntity)))
-        {
-            entity.HasQueryFilter(nameof(IMultiTenant), e => !IsMultiTenantFilterEnabled || EF.Property<Guid?>(e, nameof(IMultiTenant.TenantId)) == CurrentTenantId);
-        }
+        var parameter = Expression.Parameter(type, "e");
+        return Expression.Lambda(ReplacingExpressionVisitor.Replace(filter.Parameters[0], parameter, filter.Body), parameter);
     }
 }

@@ -4,7 +4,5 @@ public enum ElectricAlertType
 {
     Leakage = 1,
     Overcurrent = 2,
-    Overvoltage = 3,
-    Undervoltage = 4,
-    Overtemperature = 5
+    Overvoltage = 3
 }
