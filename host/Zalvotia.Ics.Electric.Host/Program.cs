@@ -12,30 +12,26 @@ app.Services.InitializeApplication();
 
 app.MapPost("/api/{service}/{method}", async (string service, string method, HttpContext context) =>
 {
-    var serviceType = typeof(ElectricApplicationModule).Assembly.GetTypes().FirstOrDefault(t => t.Name == service);
-    var methodInfo = serviceType?.GetMethods().FirstOrDefault(m => m.Name == method);
-    var instance = serviceType == null ? null : context.RequestServices.GetService(serviceType);
-    if (methodInfo == null || instance == null)
+    var type = typeof(ElectricApplicationModule).Assembly.GetTypes().FirstOrDefault(t => t.Name == service);
+    var methodInfo = type?.GetMethods().FirstOrDefault(m => m.Name == method);
+    var instance = methodInfo == null ? null : context.RequestServices.GetService(type);
+    if (instance == null)
     {
         return Results.NotFound();
     }
-
-    var body = await new StreamReader(context.Request.Body).ReadToEndAsync();
-    var values = new Dictionary<string, JsonElement>(
-        string.IsNullOrWhiteSpace(body) ? [] : JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(body), StringComparer.OrdinalIgnoreCase);
+    var body = context.Request.ContentLength > 0 ? await JsonSerializer.DeserializeAsync<Dictionary<string, JsonElement>>(context.Request.Body) : [];
+    var values = new Dictionary<string, JsonElement>(body, StringComparer.OrdinalIgnoreCase);
     var arguments = methodInfo.GetParameters()
-        .Select(p => values.TryGetValue(p.Name!, out var value) ? value.Deserialize(p.ParameterType, JsonSerializerOptions.Web) : null)
-        .ToArray();
+        .Select(p => values.TryGetValue(p.Name, out var value) ? value.Deserialize(p.ParameterType, JsonSerializerOptions.Web) : null).ToArray();
     try
     {
-        var task = (Task)methodInfo.Invoke(instance, BindingFlags.DoNotWrapExceptions, null, arguments, null)!;
+        var task = (Task)methodInfo.Invoke(instance, BindingFlags.DoNotWrapExceptions, null, arguments, null);
         await task;
-        return Results.Json(methodInfo.ReturnType.IsGenericType ? task.GetType().GetProperty("Result")!.GetValue(task) : null);
+        return Results.Json(methodInfo.ReturnType.IsGenericType ? ((dynamic)task).Result : null);
     }
-    catch (Exception exception) when (exception is UserFriendlyException or EntityNotFoundException or AbpAuthorizationException)
+    catch (Exception e) when (e is UserFriendlyException or EntityNotFoundException or AbpAuthorizationException)
     {
-        var statusCode = exception switch { UserFriendlyException => 400, EntityNotFoundException => 404, _ => 403 };
-        return Results.Json(new { error = exception.Message }, statusCode: statusCode);
+        return Results.Json(new { error = e.Message }, statusCode: e is UserFriendlyException ? 400 : e is EntityNotFoundException ? 404 : 403);
     }
 });
 

@@ -8,19 +8,15 @@ namespace Zalvotia.Ics.Electric;
 
 public abstract class ElectricTestBase : IDisposable
 {
-    private readonly string _databaseFile = Path.Combine(Path.GetTempPath(), $"electric-{Guid.NewGuid()}.db");
+    private readonly string _databaseFile = Path.GetTempFileName();
 
     protected IServiceProvider ServiceProvider { get; }
 
     protected ElectricTestBase()
     {
-        var services = new ServiceCollection();
-        services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
-            .AddJsonFile("appsettings.json")
-            .AddInMemoryCollection(new Dictionary<string, string> { ["ConnectionStrings:Default"] = $"Data Source={_databaseFile}" })
-            .Build());
-        services.AddApplication<ElectricHostModule>();
-        AfterAddApplication(services);
+        var services = new ServiceCollection().AddSingleton<IConfiguration>(new ConfigurationBuilder().AddJsonFile("appsettings.json")
+            .AddInMemoryCollection([new("ConnectionStrings:Default", $"Data Source={_databaseFile}")]).Build());
+        AfterAddApplication(services.AddApplication<ElectricHostModule>());
         ServiceProvider = services.BuildServiceProvider();
         ServiceProvider.InitializeApplication();
     }

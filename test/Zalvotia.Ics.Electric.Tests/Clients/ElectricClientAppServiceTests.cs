@@ -12,6 +12,7 @@ namespace Zalvotia.Ics.Electric.Clients;
 public class ElectricClientAppServiceTests : ElectricTestBase, IDistributedEventHandler<ElectricClientEto>
 {
     private readonly List<ElectricClientEto> _etos = new();
+    private ElectricClientAppService Service => Resolve<ElectricClientAppService>();
 
     protected override void AfterAddApplication(IServiceCollection services)
         => services.AddSingleton<IDistributedEventHandler<ElectricClientEto>>(this);
@@ -23,7 +24,7 @@ public class ElectricClientAppServiceTests : ElectricTestBase, IDistributedEvent
     }
 
     private Task<ElectricClientDto> CreateAsync(string name, string deviceNo, Guid? faceId = null)
-        => Resolve<ElectricClientAppService>().CreateAsync(new CreateUpdateElectricClientDto { Name = name, DeviceNo = deviceNo, FaceId = faceId });
+        => Service.CreateAsync(new CreateUpdateElectricClientDto { Name = name, DeviceNo = deviceNo, FaceId = faceId });
 
     [Fact]
     public async Task Clients_are_stored_listed_with_their_face_device_and_bound_to_it()
@@ -32,8 +33,8 @@ public class ElectricClientAppServiceTests : ElectricTestBase, IDistributedEvent
         var a = await CreateAsync("Meter A", "M-1", face.Id);
         await CreateAsync("Meter B", "M-2");
 
-        var list = await Resolve<ElectricClientAppService>().GetListAsync(new() { Sorting = "DeviceNo desc", MaxResultCount = 1 });
-        var all = await Resolve<ElectricClientAppService>().GetAllListAsync();
+        var list = await Service.GetListAsync(new() { Sorting = "DeviceNo desc", MaxResultCount = 1 });
+        var all = await Service.GetAllListAsync();
 
         Assert.Equal(2, list.TotalCount);
         Assert.Equal("M-2", Assert.Single(list.Items).DeviceNo);
@@ -42,8 +43,8 @@ public class ElectricClientAppServiceTests : ElectricTestBase, IDistributedEvent
         var bound = await Resolve<IRepository<FaceClient, Guid>>().GetAsync(face.Id);
         Assert.Equal(("Electric", a.Id), (bound.ModuleCode, bound.ModuleClientId));
 
-        await Resolve<ElectricClientAppService>().DeleteAsync(a.Id);
-        Assert.Single(await Resolve<ElectricClientAppService>().GetAllListAsync());
+        await Service.DeleteAsync(a.Id);
+        Assert.Single(await Service.GetAllListAsync());
         Assert.Equal(3, _etos.Count);
     }
 
@@ -54,12 +55,12 @@ public class ElectricClientAppServiceTests : ElectricTestBase, IDistributedEvent
         var b = await CreateAsync("Meter B", "M-2");
 
         var created = await Assert.ThrowsAsync<UserFriendlyException>(() => CreateAsync("Meter C", "M-9"));
-        var updated = await Assert.ThrowsAsync<UserFriendlyException>(() => Resolve<ElectricClientAppService>()
+        var updated = await Assert.ThrowsAsync<UserFriendlyException>(() => Service
             .UpdateAsync(b.Id, new CreateUpdateElectricClientDto { Name = "Renamed", DeviceNo = "M-9" }));
 
         Assert.Equal("The device number M-9 already exists.", created.Message);
         Assert.Equal(created.Message, updated.Message);
-        var stored = Assert.Single(await Resolve<ElectricClientAppService>().GetAllListAsync());
+        var stored = Assert.Single(await Service.GetAllListAsync());
         Assert.Equal(("Meter B", "M-2"), (stored.Name, stored.DeviceNo));
     }
 
@@ -70,7 +71,7 @@ public class ElectricClientAppServiceTests : ElectricTestBase, IDistributedEvent
         await Resolve<IElectricClientRepository>().GetCacheAsync("M-1");
         await Resolve<IElectricClientRepository>().GetCacheAsync(a.Id);
 
-        await Resolve<ElectricClientAppService>().UpdateAsync(a.Id, new CreateUpdateElectricClientDto { Name = "Renamed", DeviceNo = "M-1" });
+        await Service.UpdateAsync(a.Id, new CreateUpdateElectricClientDto { Name = "Renamed", DeviceNo = "M-1" });
 
         Assert.Equal("Renamed", (await Resolve<IElectricClientRepository>().GetCacheAsync("M-1")).Name);
         Assert.Equal("Renamed", (await Resolve<IElectricClientRepository>().GetCacheAsync(a.Id)).Name);

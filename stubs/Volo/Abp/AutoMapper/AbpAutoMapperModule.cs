@@ -14,8 +14,8 @@ public class AbpAutoMapperModule : AbpModule
         context.Services.AddSingleton<IMapper>(serviceProvider =>
         {
             var options = serviceProvider.GetRequiredService<IOptions<AbpAutoMapperOptions>>().Value;
-            var configuration = new MapperConfiguration(expression => options.Configurators.ForEach(configure => configure(expression)));
-            foreach (var profile in options.ValidatingProfiles)
+            var configuration = new MapperConfiguration(expression => expression.AddMaps(options.Assemblies));
+            foreach (var profile in options.ValidatedAssemblies.SelectMany(a => a.GetTypes()).Where(t => t.IsAssignableTo(typeof(Profile))))
             {
                 configuration.Internal().AssertConfigurationIsValid(profile.FullName);
             }

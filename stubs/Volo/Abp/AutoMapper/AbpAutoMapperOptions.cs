@@ -1,20 +1,19 @@
 // Stand-in for ABP (Volo.Abp).
-using AutoMapper;
+using System.Reflection;
 
 namespace Volo.Abp.AutoMapper;
 
 public class AbpAutoMapperOptions
 {
-    public List<Action<IMapperConfigurationExpression>> Configurators { get; } = new();
-    public List<Type> ValidatingProfiles { get; } = new();
+    public List<Assembly> Assemblies { get; } = new();
+    public List<Assembly> ValidatedAssemblies { get; } = new();
 
     public void AddMaps<TModule>(bool validate = false)
     {
-        var assembly = typeof(TModule).Assembly;
-        Configurators.Add(configuration => configuration.AddMaps(assembly));
+        Assemblies.Add(typeof(TModule).Assembly);
         if (validate)
         {
-            ValidatingProfiles.AddRange(assembly.GetTypes().Where(t => typeof(Profile).IsAssignableFrom(t)));
+            ValidatedAssemblies.Add(typeof(TModule).Assembly);
         }
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for ABP (Volo.Abp).
 using System.Text.Json;
-using System.Text.Json.Nodes;
 using Microsoft.Extensions.Localization;
 
 namespace Volo.Abp.Localization;
@@ -12,12 +11,12 @@ public class JsonStringLocalizer : IStringLocalizer
     public JsonStringLocalizer(Type resourceType)
     {
         using var stream = resourceType.Assembly.GetManifestResourceStream(resourceType.FullName + ".json");
-        _texts = JsonNode.Parse(stream)!["texts"].Deserialize<Dictionary<string, string>>();
+        _texts = JsonSerializer.Deserialize<Dictionary<string, string>>(stream);
     }
 
     public LocalizedString this[string name] => new(name, _texts.GetValueOrDefault(name, name), !_texts.ContainsKey(name));
 
-    public LocalizedString this[string name, params object[] arguments] => new(name, string.Format(this[name].Value, arguments), !_texts.ContainsKey(name));
+    public LocalizedString this[string name, params object[] arguments] => new(name, string.Format(this[name], arguments), this[name].ResourceNotFound);
 
-    public IEnumerable<LocalizedString> GetAllStrings(bool includeParentCultures) => _texts.Select(text => new LocalizedString(text.Key, text.Value));
+    public IEnumerable<LocalizedString> GetAllStrings(bool includeParentCultures) => _texts.Keys.Select(name => this[name]);
 }

@@ -4,7 +4,6 @@ using Zalvotia.Ics.Face.Xzteco.Devs.Dtos;
 
 namespace Zalvotia.Ics.Face.Xzteco.Devs;
 
-// The terminals are not driven: each request is kept in memory, in order, to be read back.
 public class XztecoDevCustAppService : IXztecoDevCustAppService, ISingletonDependency
 {
     public List<CreateXztecoDevCustDto> Requests { get; } = new();
