@@ -13,9 +13,8 @@ app.Services.InitializeApplication();
 app.MapPost("/api/{service}/{method}", async (string service, string method, HttpContext context) =>
 {
     var type = typeof(ElectricApplicationModule).Assembly.GetTypes().FirstOrDefault(t => t.Name == service);
-    var methodInfo = type?.GetMethods().FirstOrDefault(m => m.Name == method);
-    var instance = methodInfo == null ? null : context.RequestServices.GetService(type);
-    if (instance == null)
+    var methodInfo = type?.GetMethod(method);
+    if (methodInfo == null)
     {
         return Results.NotFound();
     }
@@ -25,7 +24,7 @@ app.MapPost("/api/{service}/{method}", async (string service, string method, Htt
         .Select(p => values.TryGetValue(p.Name, out var value) ? value.Deserialize(p.ParameterType, JsonSerializerOptions.Web) : null).ToArray();
     try
     {
-        var task = (Task)methodInfo.Invoke(instance, BindingFlags.DoNotWrapExceptions, null, arguments, null);
+        var task = (Task)methodInfo.Invoke(context.RequestServices.GetRequiredService(type), BindingFlags.DoNotWrapExceptions, null, arguments, null);
         await task;
         return Results.Json(methodInfo.ReturnType.IsGenericType ? ((dynamic)task).Result : null);
     }

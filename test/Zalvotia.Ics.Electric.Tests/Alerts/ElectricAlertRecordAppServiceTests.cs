@@ -12,18 +12,18 @@ public class ElectricAlertRecordAppServiceTests : ElectricTestBase
 
     private async Task<(Guid A, Guid Closed)> ArrangeAsync()
     {
-        var a = await Resolve<IElectricClientRepository>().InsertAsync(new ElectricClient { Name = "Meter A", DeviceNo = "M-1" });
+        var a = await Resolve<IElectricClientRepository>().InsertAsync(new() { Name = "Meter A", DeviceNo = "M-1" });
         var alerts = new[]
         {
-            (a.Id, Leakage, 1, Today, false), (Guid.NewGuid(), Overcurrent, 2, Today, false), (a.Id, Overcurrent, 2, Today, true),
-            (a.Id, Overvoltage, 3, Today.AddDays(1 - Today.Day), false), (a.Id, Leakage, 1, Today.AddYears(-1), false), (a.Id, Leakage, 1, new DateTime(1999, 1, 1), true)
+            (a.Id, Leakage, 1, Today, false), (Guid.NewGuid(), Overcurrent, 2, Today, false), (a.Id, Overvoltage, 3, Today.AddDays(1 - Today.Day), false),
+            (a.Id, Leakage, 1, Today.AddYears(-1), false), (a.Id, Leakage, 1, new DateTime(1999, 1, 1), true), (a.Id, Overcurrent, 2, Today, true)
         };
-        var ids = new List<Guid>();
+        var last = default(ElectricAlertRecord);
         foreach (var (clientId, type, level, time, closed) in alerts)
         {
-            ids.Add((await Resolve<IElectricAlertRecordRepository>().InsertAsync(new ElectricAlertRecord { ClientId = clientId, AlertType = type, AlertLevel = level, BeginTime = time, IsClosed = closed })).Id);
+            last = await Resolve<IElectricAlertRecordRepository>().InsertAsync(new() { ClientId = clientId, AlertType = type, AlertLevel = level, BeginTime = time, IsClosed = closed });
         }
-        return (a.Id, ids[2]);
+        return (a.Id, last.Id);
     }
 
     [Fact]
@@ -31,13 +31,11 @@ public class ElectricAlertRecordAppServiceTests : ElectricTestBase
     {
         var (a, closed) = await ArrangeAsync();
 
-        var list = await Resolve<ElectricAlertRecordAppService>().GetListAsync(new() { BeginDate = Today, EndDate = Today.AddDays(1), AlertType = Overcurrent, ClientId = a });
+        var item = (await Resolve<ElectricAlertRecordAppService>().GetListAsync(new() { BeginDate = Today, EndDate = Today.AddDays(1), AlertType = Overcurrent, ClientId = a })).Items.Single();
         Revoke("Electric.ElectricAlertRecord.ViewAlert");
-        var hidden = await Resolve<ElectricAlertRecordAppService>().GetListAsync(new());
 
-        var item = Assert.Single(list.Items);
         Assert.Equal((closed, "Meter A"), (item.Id, item.ClientName));
-        Assert.Equal(1999, Assert.Single(hidden.Items).BeginTime.Year);
+        Assert.Equal(1999, (await Resolve<ElectricAlertRecordAppService>().GetListAsync(new())).Items.Single().BeginTime.Year);
     }
 
     [Fact]
@@ -63,7 +61,7 @@ public class ElectricAlertRecordAppServiceTests : ElectricTestBase
         var service = Resolve<ElectricAlertRecordAppService>();
         var client = Guid.NewGuid();
 
-        await service.SetCacheAsync(client, Leakage, new() { ClientId = client, AlertType = Leakage, AlertLevel = 2 });
+        await service.SetCacheAsync(client, Leakage, new() { AlertLevel = 2 });
 
         Assert.Equal(2, (await service.GetCacheAsync(client, Leakage)).AlertLevel);
         Assert.Null(await service.GetCacheAsync(client, Overcurrent));

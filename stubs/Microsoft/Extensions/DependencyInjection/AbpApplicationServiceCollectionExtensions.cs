@@ -1,6 +1,5 @@
 // Stand-in for ABP (Volo.Abp).
 using System.Reflection;
-using Microsoft.Extensions.Localization;
 using Volo.Abp.Application.Services;
 using Volo.Abp.DependencyInjection;
 using Volo.Abp.Domain.Repositories;
@@ -15,11 +14,10 @@ public static class AbpApplicationServiceCollectionExtensions
     {
         var modules = new List<AbpModule>();
         AddModule(typeof(TStartupModule), modules);
-        services.AddOptions().AddLogging().AddMemoryCache();
-        services.AddTransient(typeof(IStringLocalizer<>), typeof(StringLocalizer<>));
+        services.AddOptions().AddLogging().AddMemoryCache().AddLocalization();
         services.AddTransient(typeof(IRepository<,>), typeof(EfCoreRepository<,>));
         services.AddSingleton<IReadOnlyList<AbpModule>>(modules);
-        foreach (var assembly in modules.Select(m => m.GetType().Assembly).Prepend(typeof(AbpModule).Assembly).Distinct())
+        foreach (var assembly in modules.Select(m => m.GetType().Assembly).Distinct())
         {
             AddAssembly(services, assembly);
         }

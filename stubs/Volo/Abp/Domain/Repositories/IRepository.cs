@@ -12,6 +12,7 @@ public interface IRepository<TEntity, TKey> where TEntity : Entity<TKey>
     Task<List<TEntity>> GetListAsync();
     Task<TEntity> GetAsync(TKey id);
     Task<TEntity> FindAsync(Expression<Func<TEntity, bool>> predicate);
+    Task<bool> AnyAsync(Expression<Func<TEntity, bool>> predicate);
     Task<TEntity> InsertAsync(TEntity entity);
     Task<TEntity> UpdateAsync(TEntity entity);
     Task DeleteAsync(TEntity entity);

@@ -14,19 +14,19 @@ public class FaceClientAppService : IFaceClientAppService, ITransientDependency
         _repository = repository;
     }
 
-    public async Task<PagedResultDto<FaceClientDto>> GetAllListAsync(PagedAndSortedResultRequestDto input)
+    public async Task<PagedResultDto<FaceClient>> GetAllListAsync(PagedAndSortedResultRequestDto input)
     {
         var faces = await _repository.GetListAsync();
-        return new PagedResultDto<FaceClientDto>(faces.Count, faces.Select(x => new FaceClientDto { Id = x.Id, Name = x.Name, DeviceNo = x.DeviceNo }).ToList());
+        return new PagedResultDto<FaceClient>(faces.Count, faces);
     }
 
     public async Task BindAsync(Guid? faceId, string moduleCode, Guid clientId)
     {
-        if (!faceId.HasValue)
+        var face = await _repository.FindAsync(x => x.Id == faceId);
+        if (face == null)
         {
             return;
         }
-        var face = await _repository.GetAsync(faceId.Value);
         face.ModuleCode = moduleCode;
         face.ModuleClientId = clientId;
         await _repository.UpdateAsync(face);

@@ -5,6 +5,6 @@ namespace Zalvotia.Ics.Face.Clients;
 
 public interface IFaceClientAppService
 {
-    Task<PagedResultDto<FaceClientDto>> GetAllListAsync(PagedAndSortedResultRequestDto input);
+    Task<PagedResultDto<FaceClient>> GetAllListAsync(PagedAndSortedResultRequestDto input);
     Task BindAsync(Guid? faceId, string moduleCode, Guid clientId);
 }

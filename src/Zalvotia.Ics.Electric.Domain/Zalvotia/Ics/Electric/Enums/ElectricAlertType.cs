@@ -3,6 +3,6 @@ namespace Zalvotia.Ics.Electric.Enums;
 public enum ElectricAlertType
 {
     Leakage = 1,
-    Overcurrent = 2,
-    Overvoltage = 3
+    Overcurrent,
+    Overvoltage
 }

@@ -39,19 +39,11 @@ public class EfCoreRepository<TEntity, TKey> : IRepository<TEntity, TKey>, IAsyn
 
     public Task<TEntity> FindAsync(Expression<Func<TEntity, bool>> predicate) => DbSet.FirstOrDefaultAsync(predicate);
 
-    public async Task<TEntity> InsertAsync(TEntity entity)
-    {
-        DbSet.Add(entity);
-        await SaveAsync(entity);
-        return entity;
-    }
+    public Task<bool> AnyAsync(Expression<Func<TEntity, bool>> predicate) => DbSet.AnyAsync(predicate);
 
-    public async Task<TEntity> UpdateAsync(TEntity entity)
-    {
-        DbSet.Update(entity);
-        await SaveAsync(entity);
-        return entity;
-    }
+    public Task<TEntity> InsertAsync(TEntity entity) => SaveAsync(DbSet.Add(entity).Entity);
+
+    public Task<TEntity> UpdateAsync(TEntity entity) => SaveAsync(DbSet.Update(entity).Entity);
 
     public async Task DeleteAsync(TEntity entity)
     {
@@ -67,7 +59,7 @@ public class EfCoreRepository<TEntity, TKey> : IRepository<TEntity, TKey>, IAsyn
         await SaveAsync(entity);
     }
 
-    private async Task SaveAsync(TEntity entity)
+    private async Task<TEntity> SaveAsync(TEntity entity)
     {
         try
         {
@@ -90,8 +82,9 @@ public class EfCoreRepository<TEntity, TKey> : IRepository<TEntity, TKey>, IAsyn
             var handlerType = typeof(IDistributedEventHandler<>).MakeGenericType(etoType);
             foreach (var handler in ServiceProvider.GetServices(handlerType))
             {
-                await (Task)handlerType.GetMethod("HandleEventAsync")!.Invoke(handler, [eto])!;
+                await (Task)handlerType.GetMethod("HandleEventAsync").Invoke(handler, [eto]);
             }
         }
+        return entity;
     }
 }

@@ -10,10 +10,7 @@ public class XztecoDevCustAppService : IXztecoDevCustAppService, ISingletonDepen
 
     public Task CreateAsync(CreateXztecoDevCustDto input)
     {
-        lock (Requests)
-        {
-            Requests.Add(input);
-        }
+        Requests.Add(input);
         return Task.CompletedTask;
     }
 }
