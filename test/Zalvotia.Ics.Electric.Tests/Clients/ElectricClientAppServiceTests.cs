@@ -18,7 +18,7 @@ public class ElectricClientAppServiceTests : ElectricTestBase, IDistributedEvent
     protected override void AfterAddApplication(IServiceCollection services)
         => services.AddSingleton<IDistributedEventHandler<ElectricClientEto>>(this);
 
-    public async Task HandleEventAsync(ElectricClientEto eventData) => _etos.Add(eventData);
+    async Task IDistributedEventHandler<ElectricClientEto>.HandleEventAsync(ElectricClientEto eventData) => _etos.Add(eventData);
 
     private Task<ElectricClientDto> CreateAsync(string deviceNo, Guid? faceId = null)
         => Service.CreateAsync(new() { Name = "Meter " + deviceNo, DeviceNo = deviceNo, FaceId = faceId });
