@@ -2,6 +2,7 @@ using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
+using Volo.Abp.Authorization;
 using Volo.Abp.Users;
 
 namespace Zalvotia.Ics.Electric;
@@ -29,6 +30,15 @@ public abstract class ElectricTestBase : IDisposable
 
     protected void Revoke(string permission)
         => ServiceProvider.GetRequiredService<IOptions<CurrentUserOptions>>().Value.GrantedPermissions.Remove(permission);
+
+    protected async Task AssertRefusedWithout(string permission, params Func<Task>[] calls)
+    {
+        Revoke(permission);
+        foreach (var call in calls)
+        {
+            await Assert.ThrowsAsync<AbpAuthorizationException>(call);
+        }
+    }
 
     public void Dispose()
     {

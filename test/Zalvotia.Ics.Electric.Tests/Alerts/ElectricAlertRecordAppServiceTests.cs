@@ -39,7 +39,7 @@ public class ElectricAlertRecordAppServiceTests : ElectricTestBase
     }
 
     [Fact]
-    public async Task Closing_today_lists_reports_and_counts()
+    public async Task Closing_today_lists_reports_and_counts_check_their_policies()
     {
         var (_, closed) = await ArrangeAsync();
         var service = Resolve<ElectricAlertRecordAppService>();
@@ -53,6 +53,11 @@ public class ElectricAlertRecordAppServiceTests : ElectricTestBase
         Assert.Equal(1, (await service.GetAlertLevelReportListAsync()).Single(x => x.AlertLevel == 1).Count);
         var count = await service.GetCountAsync();
         Assert.Equal((_todayCount, 4, 6, 6), (count.Today, count.Month, count.All, await service.GetAlertCountAsync()));
+        Revoke("Electric.ElectricAlertRecord.ViewAlert");
+        Assert.Empty(await service.GetTodayListAsync());
+        Assert.Empty(await service.GetAllListAsync());
+        await AssertRefusedWithout("Electric.ElectricAlertRecord", () => service.CloseAsync(closed, false, null, null, null, null), service.GetTodayListAsync,
+            service.GetAllListAsync, service.GetAlertTypeReportListAsync, service.GetAlertLevelReportListAsync, service.GetCountAsync, service.GetAlertCountAsync);
     }
 
     [Fact]
@@ -65,6 +70,7 @@ public class ElectricAlertRecordAppServiceTests : ElectricTestBase
 
         Assert.Equal(2, (await service.GetCacheAsync(client, Leakage)).AlertLevel);
         Assert.Null(await service.GetCacheAsync(client, Overcurrent));
+        await AssertRefusedWithout("Electric.ElectricAlertRecord", () => service.SetCacheAsync(client, Overcurrent, new()), () => service.GetCacheAsync(client, Leakage));
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp;
-using Volo.Abp.Authorization;
 using Volo.Abp.Domain.Repositories;
 using Volo.Abp.EventBus.Distributed;
 using Zalvotia.Ics.Electric.Clients.Dtos;
@@ -40,6 +39,7 @@ public class ElectricClientAppServiceTests : ElectricTestBase, IDistributedEvent
         Assert.Equal(("Electric", a.Id), (bound.ModuleCode, bound.ModuleClientId));
         Assert.Single(await Service.GetAllListAsync());
         Assert.Equal(3, _etos.Count);
+        await AssertRefusedWithout("Electric.ElectricClient.Create", () => CreateAsync("M-3"));
     }
 
     [Fact]
@@ -67,13 +67,5 @@ public class ElectricClientAppServiceTests : ElectricTestBase, IDistributedEvent
 
         Assert.Equal("Renamed", (await Repository.GetCacheAsync("M-1")).Name);
         Assert.Equal("Renamed", (await Repository.GetCacheAsync(a.Id)).Name);
-    }
-
-    [Fact]
-    public async Task Creating_without_the_create_permission_is_refused()
-    {
-        Revoke("Electric.ElectricClient.Create");
-
-        await Assert.ThrowsAsync<AbpAuthorizationException>(() => CreateAsync("M-1"));
     }
 }

@@ -20,15 +20,17 @@ public class ElectricRecordAppServiceTests : ElectricTestBase
     }
 
     [Fact]
-    public async Task Records_of_a_client_in_the_range_are_sorted_paged_named_and_counted()
+    public async Task Records_of_a_known_client_in_the_range_are_sorted_paged_named_and_counted()
     {
-        var result = await Resolve<ElectricRecordAppService>().GetListAsync(new()
+        var service = Resolve<ElectricRecordAppService>();
+        var result = await service.GetListAsync(new()
         {
             ClientId = await ArrangeAsync(), BeginDate = _day, EndDate = _day.AddDays(1), Sorting = "ClientTime desc", SkipCount = 1
         });
 
         var item = Assert.Single(result.Items);
         Assert.Equal((2, _day.AddHours(1), "Meter A"), (result.TotalCount, item.ClientTime, item.ClientName));
+        await Assert.ThrowsAsync<EntityNotFoundException>(() => service.GetListAsync(new() { ClientId = Guid.NewGuid() }));
     }
 
     [Fact]
@@ -39,12 +41,6 @@ public class ElectricRecordAppServiceTests : ElectricTestBase
         Assert.Equal(4, result.TotalCount);
         Assert.Equal(new[] { 24.0, 2, 1 }, result.Items.Select(x => (x.ClientTime - _day).TotalHours));
         Assert.All(result.Items, x => Assert.Null(x.ClientName));
-    }
-
-    [Fact]
-    public async Task Records_of_an_unknown_client_are_not_found()
-    {
-        await Assert.ThrowsAsync<EntityNotFoundException>(() => Resolve<ElectricRecordAppService>().GetListAsync(new() { ClientId = Guid.NewGuid() }));
     }
 
     [Fact]

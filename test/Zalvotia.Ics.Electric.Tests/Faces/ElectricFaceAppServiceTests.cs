@@ -46,6 +46,7 @@ public class ElectricFaceAppServiceTests : ElectricTestBase
         Assert.Equal(4, requests.Count(x => x.DevSn == "F-1"));
         Assert.Equal((bob.Id.ToString(), XztecoDevCustEnum.Disabled), (requests[^1].AsyncId, requests[^1].Status));
         Assert.Equal(XztecoDevCustEnum.Enabled, requests[^2].Status);
+        await AssertRefusedWithout("Electric.ElectricFaceEmployee", () => Service.GetEmployeeListAsync(new()), () => Service.GetNotSelectEmployeeListAsync(new()));
     }
 
     [Fact]
@@ -67,6 +68,7 @@ public class ElectricFaceAppServiceTests : ElectricTestBase
         Assert.Equal(created.Id, (await service.GetListAsync(new() { DeviceNo = "F-1", EmployeeCode = "E1" })).Items.Single().Id);
         Assert.Equal(created.Id, (await service.GetAllListAsync(DateTime.Today, DateTime.Today.AddDays(1))).Single().Id);
         Assert.Equal(new[] { 2, 1 }, (await service.GetTodayListAsync()).Select(x => x.RecordTime.Hour));
+        await AssertRefusedWithout("Electric.ElectricFaceRecord", service.GetTodayListAsync, () => service.GetAllListAsync(default, default));
     }
 
     [Fact]

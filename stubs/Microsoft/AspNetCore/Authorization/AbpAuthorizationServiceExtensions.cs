@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 namespace Microsoft.AspNetCore.Authorization;
 
 public static class AbpAuthorizationServiceExtensions

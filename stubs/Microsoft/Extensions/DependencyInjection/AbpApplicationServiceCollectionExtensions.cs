@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 using System.Reflection;
 using Volo.Abp.Application.Services;
 using Volo.Abp.DependencyInjection;

@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 using Volo.Abp.Modularity;
 
 namespace Volo.Abp.Application;

@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 using System.Security.Claims;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.Extensions.Options;

@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 using AutoMapper;
 using AutoMapper.Internal;
 using Microsoft.Extensions.DependencyInjection;

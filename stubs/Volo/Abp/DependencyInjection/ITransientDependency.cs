@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 namespace Volo.Abp.DependencyInjection;
 
 public interface ITransientDependency

@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Volo.Abp.Modularity;

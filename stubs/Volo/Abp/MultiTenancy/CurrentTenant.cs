@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 using Volo.Abp.DependencyInjection;
 
 namespace Volo.Abp.MultiTenancy;

@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 namespace Volo.Abp.Domain.Entities;
 
 public interface ISoftDelete

@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 using System.Linq.Expressions;
 using Volo.Abp.Domain.Entities;
 using Volo.Abp.Linq;

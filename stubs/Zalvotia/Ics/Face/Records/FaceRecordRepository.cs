@@ -3,9 +3,4 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.Face.Records;
 
-public class FaceRecordRepository : EfCoreRepository<FaceRecord, Guid>, IFaceRecordRepository
-{
-    public FaceRecordRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-}
+public class FaceRecordRepository(IServiceProvider serviceProvider) : EfCoreRepository<FaceRecord, Guid>(serviceProvider), IFaceRecordRepository;

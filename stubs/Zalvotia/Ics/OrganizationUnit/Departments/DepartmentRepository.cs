@@ -3,9 +3,4 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.OrganizationUnit.Departments;
 
-public class DepartmentRepository : EfCoreRepository<Department, Guid>, IDepartmentRepository
-{
-    public DepartmentRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-}
+public class DepartmentRepository(IServiceProvider serviceProvider) : EfCoreRepository<Department, Guid>(serviceProvider), IDepartmentRepository;

@@ -3,9 +3,4 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.OrganizationUnit.Employees;
 
-public class EmployeeRepository : EfCoreRepository<Employee, Guid>, IEmployeeRepository
-{
-    public EmployeeRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-}
+public class EmployeeRepository(IServiceProvider serviceProvider) : EfCoreRepository<Employee, Guid>(serviceProvider), IEmployeeRepository;

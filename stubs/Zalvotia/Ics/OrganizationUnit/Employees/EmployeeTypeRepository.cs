@@ -3,9 +3,4 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.OrganizationUnit.Employees;
 
-public class EmployeeTypeRepository : EfCoreRepository<EmployeeType, Guid>, IEmployeeTypeRepository
-{
-    public EmployeeTypeRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-}
+public class EmployeeTypeRepository(IServiceProvider serviceProvider) : EfCoreRepository<EmployeeType, Guid>(serviceProvider), IEmployeeTypeRepository;

@@ -28,6 +28,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
     public virtual async Task<ElectricAlertRecordDto> CloseAsync(Guid id, bool IsClose, Guid? CloserId, string closerName, DateTime? CloseTime, string CloseContent)
     {
+        await CheckPolicyAsync(GetPolicyName);
         var entity = await _repository.CloseAsync(id, IsClose, CloserId, closerName, CloseTime, CloseContent);
         return await MapToGetOutputDtoAsync(entity);
     }
@@ -66,6 +67,11 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
     public virtual async Task<List<ElectricAlertRecordDto>> GetAllListAsync()
     {
+        await CheckGetListPolicyAsync();
+        if (!await AuthorizationService.IsGrantedAsync("Electric.ElectricAlertRecord.ViewAlert"))
+        {
+            return new List<ElectricAlertRecordDto>();
+        }
         DateTime beginTime = DateTime.Today;
         DateTime endTime = DateTime.Today.AddDays(1);
         var entities = await _repository.GetAllListAsync(beginTime, endTime);
@@ -74,6 +80,11 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
     public virtual async Task<List<ElectricAlertRecordDto>> GetTodayListAsync()
     {
+        await CheckGetListPolicyAsync();
+        if (!await AuthorizationService.IsGrantedAsync("Electric.ElectricAlertRecord.ViewAlert"))
+        {
+            return new List<ElectricAlertRecordDto>();
+        }
         DateTime beginTime = DateTime.Today;
         DateTime endTime = DateTime.Today.AddDays(1);
         var entities = await _repository.GetAllListAsync(beginTime, endTime);
@@ -82,6 +93,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
     public virtual async Task<List<ElectricAlertTypeReport>> GetAlertTypeReportListAsync()
     {
+        await CheckGetListPolicyAsync();
         DateTime beginTime = DateTime.Today;
         DateTime endTime = DateTime.Today.AddDays(1);
         var entities = await _repository.GetAlertTypeReportListAsync(beginTime, endTime);
@@ -90,6 +102,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
     public virtual async Task<List<ElectricAlertLevelReport>> GetAlertLevelReportListAsync()
     {
+        await CheckGetListPolicyAsync();
         DateTime beginTime = DateTime.Today;
         DateTime endTime = DateTime.Today.AddDays(1);
         var entities = await _repository.GetAlertLevelReportListAsync(beginTime, endTime);
@@ -98,18 +111,21 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
     public virtual async Task<ElectricAlertRecordDto> GetCacheAsync(Guid clientId, ElectricAlertType alertType)
     {
+        await CheckPolicyAsync(GetPolicyName);
         var entity = await _repository.GetCacheAsync(clientId, alertType);
         return await MapToGetListOutputDtoAsync(entity);
     }
 
     public virtual async Task SetCacheAsync(Guid clientId, ElectricAlertType alertType, CreateUpdateElectricAlertRecordDto input)
     {
+        await CheckPolicyAsync(GetPolicyName);
         var entity = ObjectMapper.Map<CreateUpdateElectricAlertRecordDto, ElectricAlertRecord>(input);
         await _repository.SetCacheAsync(clientId, alertType, entity);
     }
 
     public virtual async Task<ElectricAlertRecordCountDto> GetCountAsync()
     {
+        await CheckGetListPolicyAsync();
         var today = DateTime.Today;
         var month = today.AddDays(1 - today.Day);
         var query = await _repository.GetQueryableAsync();
@@ -124,6 +140,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
     public virtual async Task<int> GetAlertCountAsync()
     {
+        await CheckGetListPolicyAsync();
         var query = await _repository.GetQueryableAsync();
         return query.Count();
     }

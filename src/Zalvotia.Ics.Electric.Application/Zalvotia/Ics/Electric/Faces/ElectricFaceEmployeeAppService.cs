@@ -118,6 +118,7 @@ namespace Zalvotia.Ics.Electric.Faces
 
         public virtual async Task<PagedResultDto<EmployeeDto>> GetEmployeeListAsync(EmployeePagedAndSortedResultRequestDto input)
         {
+            await CheckGetListPolicyAsync();
             var list = await _repository.GetListAsync();
             var employeeIds = list.Select(item => item.EmployeeId).ToArray();
             var query = await CreateEmployeeFilteredQueryAsync(input);
@@ -134,6 +135,7 @@ namespace Zalvotia.Ics.Electric.Faces
         }
         public virtual async Task<PagedResultDto<EmployeeDto>> GetNotSelectEmployeeListAsync(EmployeePagedAndSortedResultRequestDto input)
         {
+            await CheckGetListPolicyAsync();
             var list = await _repository.GetListAsync();
             var employeeIds = list.Select(item => item.EmployeeId).ToArray();
             var query = await CreateEmployeeFilteredQueryAsync(input);

@@ -65,6 +65,7 @@ public class ElectricFaceRecordAppService : ReadOnlyAppService<
     /// <inheritdoc />
     public async Task<List<ElectricFaceRecordDto>> GetAllListAsync(DateTime beginTime, DateTime endTime)
     {
+        await CheckGetListPolicyAsync();
         var list = await _repository.GetAllListAsync(beginTime, endTime);
 
         return await MapToGetListOutputDtosAsync(list);
@@ -73,6 +74,7 @@ public class ElectricFaceRecordAppService : ReadOnlyAppService<
     /// <inheritdoc />
     public async Task<List<ElectricFaceRecordDto>> GetTodayListAsync()
     {
+        await CheckGetListPolicyAsync();
         var faceIds = await _electricClientRepository.GetAllFaceIdAsync();
         //不存在人脸设备Id，则返回null；
         if (faceIds == null)

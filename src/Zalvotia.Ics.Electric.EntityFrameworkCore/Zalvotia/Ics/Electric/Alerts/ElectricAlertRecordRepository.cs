@@ -6,12 +6,8 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.Electric.Alerts;
 
-public class ElectricAlertRecordRepository : EfCoreRepository<ElectricAlertRecord, Guid>, IElectricAlertRecordRepository
+public class ElectricAlertRecordRepository(IServiceProvider serviceProvider) : EfCoreRepository<ElectricAlertRecord, Guid>(serviceProvider), IElectricAlertRecordRepository
 {
-    public ElectricAlertRecordRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-
     private IMemoryCache Cache => ServiceProvider.GetRequiredService<IMemoryCache>();
 
     public async Task<ElectricAlertRecord> CloseAsync(Guid id, bool isClose, Guid? closerId, string closerName, DateTime? closeTime, string closeContent)

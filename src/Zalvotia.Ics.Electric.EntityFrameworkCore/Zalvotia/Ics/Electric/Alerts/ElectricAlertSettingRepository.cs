@@ -4,12 +4,8 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.Electric.Alerts;
 
-public class ElectricAlertSettingRepository : EfCoreRepository<ElectricAlertSetting, Guid>, IElectricAlertSettingRepository
+public class ElectricAlertSettingRepository(IServiceProvider serviceProvider) : EfCoreRepository<ElectricAlertSetting, Guid>(serviceProvider), IElectricAlertSettingRepository
 {
-    public ElectricAlertSettingRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-
     public Task SetCacheAsync(Guid id, ElectricAlertSetting entity)
     {
         ServiceProvider.GetRequiredService<IMemoryCache>().Set($"ElectricAlertSetting:{id}", entity);

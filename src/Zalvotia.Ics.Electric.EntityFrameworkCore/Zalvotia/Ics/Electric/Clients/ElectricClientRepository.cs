@@ -6,12 +6,8 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.Electric.Clients;
 
-public class ElectricClientRepository : EfCoreRepository<ElectricClient, Guid>, IElectricClientRepository
+public class ElectricClientRepository(IServiceProvider serviceProvider) : EfCoreRepository<ElectricClient, Guid>(serviceProvider), IElectricClientRepository
 {
-    public ElectricClientRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-
     private IMemoryCache Cache => ServiceProvider.GetRequiredService<IMemoryCache>();
 
     public Task<ElectricClient> GetCacheAsync(string deviceNo)

@@ -2,11 +2,7 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.Electric.Electrics;
 
-public class ElectricCurrentDataRepository : EfCoreRepository<ElectricCurrentData, string>, IElectricCurrentDataRepository
+public class ElectricCurrentDataRepository(IServiceProvider serviceProvider) : EfCoreRepository<ElectricCurrentData, string>(serviceProvider), IElectricCurrentDataRepository
 {
-    public ElectricCurrentDataRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-
     public Task<List<ElectricCurrentData>> GetAllListAsync() => GetListAsync();
 }

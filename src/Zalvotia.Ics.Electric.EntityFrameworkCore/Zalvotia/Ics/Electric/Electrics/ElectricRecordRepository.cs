@@ -2,9 +2,4 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.Electric.Electrics;
 
-public class ElectricRecordRepository : EfCoreRepository<ElectricRecord, Guid>, IElectricRecordRepository
-{
-    public ElectricRecordRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-}
+public class ElectricRecordRepository(IServiceProvider serviceProvider) : EfCoreRepository<ElectricRecord, Guid>(serviceProvider), IElectricRecordRepository;

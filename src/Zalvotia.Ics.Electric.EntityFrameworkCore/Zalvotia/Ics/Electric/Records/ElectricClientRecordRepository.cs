@@ -4,12 +4,8 @@ using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
 namespace Zalvotia.Ics.Electric.Records;
 
-public class ElectricClientRecordRepository : EfCoreRepository<ElectricClientRecord, Guid>, IElectricClientRecordRepository
+public class ElectricClientRecordRepository(IServiceProvider serviceProvider) : EfCoreRepository<ElectricClientRecord, Guid>(serviceProvider), IElectricClientRecordRepository
 {
-    public ElectricClientRecordRepository(IServiceProvider serviceProvider) : base(serviceProvider)
-    {
-    }
-
     public Task<List<ElectricClientRecord>> GetListAsync(Guid clientId, DateTime beginDate, DateTime endDate, int skipCount, int maxResultCount, string sorting)
     {
         var query = CreateFilteredQuery(clientId, beginDate, endDate);

@@ -1,4 +1,4 @@
-// Stand-in for ABP (Volo.Abp).
+// Stand-in for ABP.
 using System.Linq.Expressions;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
