@@ -20,7 +20,7 @@ public class ElectricRecordAppServiceTests : ElectricTestBase
     }
 
     [Fact]
-    public async Task Records_of_a_known_client_in_the_range_are_sorted_paged_named_and_counted()
+    public async Task Records_of_a_client_in_the_range_are_sorted_paged_named_and_counted()
     {
         var service = Resolve<ElectricRecordAppService>();
         var result = await service.GetListAsync(new()
