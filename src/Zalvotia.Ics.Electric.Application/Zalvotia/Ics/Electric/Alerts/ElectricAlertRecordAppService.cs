@@ -39,7 +39,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
         if (!string.IsNullOrEmpty("Electric.ElectricAlertRecord.ViewAlert") && !await AuthorizationService.IsGrantedAsync("Electric.ElectricAlertRecord.ViewAlert"))
         {
-            query = query.Where(_ => _.BeginTime < new DateTime(2000, 1, 1));
+            query = query.Where(x => x.BeginTime < new DateTime(2000, 1, 1));
         }
 
         return query
@@ -51,9 +51,9 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
     protected override async Task<List<ElectricAlertRecordDto>> MapToGetListOutputDtosAsync(List<ElectricAlertRecord> entities)
     {
-        var dto = await base.MapToGetListOutputDtosAsync(entities);
+        var dtos = await base.MapToGetListOutputDtosAsync(entities);
 
-        foreach (var item in dto)
+        foreach (var item in dtos)
         {
             var client = await _clientRepository.GetCacheAsync(item.ClientId);
             if (client != null)
@@ -62,7 +62,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
             }
         }
 
-        return dto;
+        return dtos;
     }
 
     public virtual async Task<List<ElectricAlertRecordDto>> GetAllListAsync()

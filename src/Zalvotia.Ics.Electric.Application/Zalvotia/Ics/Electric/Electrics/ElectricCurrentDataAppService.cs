@@ -38,9 +38,9 @@ namespace Zalvotia.Ics.Electric.Electrics
 		}
 		protected override async Task<List<ElectricCurrentDataDto>> MapToGetListOutputDtosAsync(List<ElectricCurrentData> entities)
 		{
-			var inputDtos = await base.MapToGetListOutputDtosAsync(entities);
+			var dtos = await base.MapToGetListOutputDtosAsync(entities);
 			//获得业主管理中的设备名称
-			foreach (var item in inputDtos)
+			foreach (var item in dtos)
 			{
 				var client = await _electricClientRepository.GetCacheAsync(item.DeviceNo);
 				if (client != null)
@@ -48,12 +48,12 @@ namespace Zalvotia.Ics.Electric.Electrics
 					item.ClientName = client.Name;
 				}
 			}
-			return inputDtos;
+			return dtos;
 		}
 		public virtual async Task<List<ElectricCurrentDataDto>> GetAllListAsync() {
 			await CheckGetListPolicyAsync();
-			var query = await _repository.GetAllListAsync();
-			return await MapToGetListOutputDtosAsync(query);
+			var entities = await _repository.GetAllListAsync();
+			return await MapToGetListOutputDtosAsync(entities);
 		}
 	}
 }

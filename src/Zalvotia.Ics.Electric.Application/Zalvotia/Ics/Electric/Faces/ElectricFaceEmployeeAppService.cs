@@ -123,13 +123,13 @@ namespace Zalvotia.Ics.Electric.Faces
             var employeeIds = list.Select(item => item.EmployeeId).ToArray();
             var query = await CreateEmployeeFilteredQueryAsync(input);
             query = query.Where(x => employeeIds.Contains(x.Id));
-            var totle = query.Count();
+            var total = query.Count();
             query = ApplyEmployeePaging(query, input);
             
             var entities = query.ToList();
             var dtos = await MapToGetListOutputDtosAsync(entities);
             return new PagedResultDto<EmployeeDto>(
-                totle,
+                total,
                 dtos
             );
         }
@@ -140,13 +140,13 @@ namespace Zalvotia.Ics.Electric.Faces
             var employeeIds = list.Select(item => item.EmployeeId).ToArray();
             var query = await CreateEmployeeFilteredQueryAsync(input);
             query = query.Where(x => !employeeIds.Contains(x.Id));
-            var totle = query.Count();
+            var total = query.Count();
             query = ApplyEmployeePaging(query, input);
 
             var entities = query.ToList();
             var dtos = await MapToGetListOutputDtosAsync(entities);
             return new PagedResultDto<EmployeeDto>(
-                totle,
+                total,
                 dtos
             );
         }
