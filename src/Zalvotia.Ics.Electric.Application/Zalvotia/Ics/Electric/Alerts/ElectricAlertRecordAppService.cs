@@ -37,7 +37,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
     {
         var query = await _repository.GetQueryableAsync();
 
-        if (!string.IsNullOrEmpty("Electric.ElectricAlertRecord.ViewAlert") && !await AuthorizationService.IsGrantedAsync("Electric.ElectricAlertRecord.ViewAlert"))
+        if (!await AuthorizationService.IsGrantedAsync("Electric.ElectricAlertRecord.ViewAlert"))
         {
             query = query.Where(x => x.BeginTime < new DateTime(2000, 1, 1));
         }
@@ -96,8 +96,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
         await CheckGetListPolicyAsync();
         DateTime beginTime = DateTime.Today;
         DateTime endTime = DateTime.Today.AddDays(1);
-        var entities = await _repository.GetAlertTypeReportListAsync(beginTime, endTime);
-        return entities;
+        return await _repository.GetAlertTypeReportListAsync(beginTime, endTime);
     }
 
     public virtual async Task<List<ElectricAlertLevelReport>> GetAlertLevelReportListAsync()
@@ -105,8 +104,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
         await CheckGetListPolicyAsync();
         DateTime beginTime = DateTime.Today;
         DateTime endTime = DateTime.Today.AddDays(1);
-        var entities = await _repository.GetAlertLevelReportListAsync(beginTime, endTime);
-        return entities;
+        return await _repository.GetAlertLevelReportListAsync(beginTime, endTime);
     }
 
     public virtual async Task<ElectricAlertRecordDto> GetCacheAsync(Guid clientId, ElectricAlertType alertType)
@@ -129,13 +127,12 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
         var today = DateTime.Today;
         var month = today.AddDays(1 - today.Day);
         var query = await _repository.GetQueryableAsync();
-        var dto = new ElectricAlertRecordCountDto
+        return new ElectricAlertRecordCountDto
         {
             Today = query.Where(x => x.BeginTime >= today).Count(),
             Month = query.Where(x => x.BeginTime >= month).Count(),
             All = query.Count()
         };
-        return dto;
     }
 
     public virtual async Task<int> GetAlertCountAsync()

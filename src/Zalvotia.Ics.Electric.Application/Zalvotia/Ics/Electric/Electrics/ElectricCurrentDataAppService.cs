@@ -16,7 +16,7 @@ namespace Zalvotia.Ics.Electric.Electrics
 {
     public class ElectricCurrentDataAppService : ReadOnlyAppService<ElectricCurrentData, ElectricCurrentDataDto, string, PagedAndSortedResultRequestDto>, IElectricCurrentDataAppService
     {
-        private readonly Microsoft.Extensions.Logging.ILogger<ElectricCurrentDataAppService> _log;
+        private readonly ILogger<ElectricCurrentDataAppService> _log;
 		private readonly IElectricCurrentDataRepository _repository;
         private readonly Clients.IElectricClientRepository _electricClientRepository;
 

@@ -93,8 +93,7 @@ namespace Zalvotia.Ics.Electric.Electrics
                 item.ClientName = electric.Name;
             }
             var count = await RecordRepository.GetCountAsync(input.ClientId, input.BeginDate, input.EndDate);
-            var result = new PagedResultDto<ElectricRecordDto>() { Items = dtos, TotalCount = count };
-            return result;
+            return new PagedResultDto<ElectricRecordDto>() { Items = dtos, TotalCount = count };
         }
     }
 }

@@ -73,7 +73,7 @@ namespace Zalvotia.Ics.Electric.Faces
             var departmentList = await _departmentRepository.GetListAsync();
 
             var dtos = entities
-            .Select(entity => ObjectMapper.Map<Employee, OrganizationUnit.Employees.Dtos.EmployeeDto>(entity)).ToList();
+            .Select(entity => ObjectMapper.Map<Employee, EmployeeDto>(entity)).ToList();
             foreach (var dto in dtos)
             {
                 if (dto.TypeId != Guid.Empty)

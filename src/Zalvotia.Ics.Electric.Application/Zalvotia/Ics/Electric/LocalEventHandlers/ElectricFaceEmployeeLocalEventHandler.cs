@@ -32,7 +32,7 @@ public class ElectricFaceEmployeeLocalEventHandler :  ILocalEventHandler<EntityC
     }
     public async Task HandleEventAsync(EntityChangedEventData<ElectricFaceEmployee> eventData)
     {
-        _logger.LogInformation($"[ElectricFaceEmployeeLocalEventHandler]");
+        _logger.LogInformation("[ElectricFaceEmployeeLocalEventHandler]");
         
         var entity = eventData.Entity;
         try
