@@ -19,6 +19,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
 
     protected override string GetPolicyName { get; set; } = "Electric.ElectricAlertRecord";
     protected override string GetListPolicyName { get; set; } = "Electric.ElectricAlertRecord";
+    private const string ViewAlertPolicyName = "Electric.ElectricAlertRecord.ViewAlert";
 
     public ElectricAlertRecordAppService(IElectricAlertRecordRepository repository, IElectricClientRepository clientRepository) : base(repository)
     {
@@ -37,7 +38,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
     {
         var query = await _repository.GetQueryableAsync();
 
-        if (!await AuthorizationService.IsGrantedAsync("Electric.ElectricAlertRecord.ViewAlert"))
+        if (!await AuthorizationService.IsGrantedAsync(ViewAlertPolicyName))
         {
             query = query.Where(x => x.BeginTime < new DateTime(2000, 1, 1));
         }
@@ -68,7 +69,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
     public virtual async Task<List<ElectricAlertRecordDto>> GetAllListAsync()
     {
         await CheckGetListPolicyAsync();
-        if (!await AuthorizationService.IsGrantedAsync("Electric.ElectricAlertRecord.ViewAlert"))
+        if (!await AuthorizationService.IsGrantedAsync(ViewAlertPolicyName))
         {
             return new List<ElectricAlertRecordDto>();
         }
@@ -81,7 +82,7 @@ public class ElectricAlertRecordAppService : ReadOnlyAppService<ElectricAlertRec
     public virtual async Task<List<ElectricAlertRecordDto>> GetTodayListAsync()
     {
         await CheckGetListPolicyAsync();
-        if (!await AuthorizationService.IsGrantedAsync("Electric.ElectricAlertRecord.ViewAlert"))
+        if (!await AuthorizationService.IsGrantedAsync(ViewAlertPolicyName))
         {
             return new List<ElectricAlertRecordDto>();
         }
